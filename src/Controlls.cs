@@ -101,7 +101,7 @@ public class Controlls : MonoBehaviour
 		if (GameManager.Instance.gamelevel <= PlayerPrefs.GetInt ("gamelevel", 1)) {
 			GameManager.Instance.gamelevel++;
 			int x = GameManager.Instance.gamelevel;
-			PlayerPrefs.SetInt ("gamelevel", x);
+			PlayerPrefs.SetInt ("gamelevel", System.Math.Max (x, PlayerPrefs.GetInt ("gamelevel", 1)));
 		}
 
 		AdsHandler.Instance.ShowChartboost ();
@@ -170,9 +170,6 @@ public class Controlls : MonoBehaviour
 		stopgame=true;
 		mapbtn.SetActive(false);
 		map.SetActive(false);
-		// Audio is unpaused here even when gamepause paused it, because StopGame runs after the
-		// pause tween.
-		AudioListener.pause = false;
 	}
 	public void gamerestart()
 	{

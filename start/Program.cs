@@ -9,6 +9,7 @@ using UnityEngine;
 public static class Program
 {
 	static GameObject scripts;
+	static Collider player;
 
 	public static void Main()
 	{
@@ -26,7 +27,7 @@ public static class Program
 	/// </summary>
 	public static void Boot()
 	{
-		Engine.Boot(MainMenuScene);
+		Engine.Boot(MainMenuScene, SelectionScene, LevelScene);
 		Engine.Frame();
 	}
 
@@ -43,6 +44,15 @@ public static class Program
 				break;
 			case "key":
 				Engine.escape = words[1] == "escape";
+				break;
+			case "reach":
+				foreach (GameObject target in Engine.scene.ToArray())
+				{
+					if (target.name.StartsWith("target"))
+					{
+						target.SendMessage("OnTriggerEnter", player);
+					}
+				}
 				break;
 			case "wait":
 				for (int frames = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / Engine.step); frames > 0; frames--)
@@ -92,5 +102,56 @@ public static class Program
 		scripts.AddComponent<LockInApps>();
 		Place("Mode", 0, 10, 0);
 		Place("ExitDialog", 13, 0, 0);
+	}
+
+	/// <summary>
+	/// Scene 1, the level selection: the locks are all shown when it is built, as its Start needs.
+	/// </summary>
+	static void SelectionScene()
+	{
+		scripts = new GameObject("scripts");
+		scripts.AddComponent<SelectioScript>().pleasewait = new GameObject("pleasewait");
+		for (int i = 1; i <= 10; i++)
+		{
+			new GameObject("lock" + i);
+		}
+		new GameObject("sound");
+	}
+
+	static GameObject Hidden(string name)
+	{
+		GameObject hidden = new GameObject(name);
+		hidden.SetActive(false);
+		return hidden;
+	}
+
+	/// <summary>
+	/// Scene 2, a level: the dialog box and the story hints wait off screen, the targets hidden.
+	/// </summary>
+	static void LevelScene()
+	{
+		scripts = new GameObject("scripts");
+		Controlls controlls = scripts.AddComponent<Controlls>();
+		controlls.Gameovertext = Hidden("Gameovertext");
+		controlls.nextleveltext = Hidden("nextleveltext");
+		controlls.pauseleveltext = Hidden("pauseleveltext");
+		controlls.dilogbox = Place("dilogbox", 15.55f, 0, 0);
+		controlls.nextLevel = Hidden("nextLevel");
+		controlls.Rsume = Hidden("Rsume");
+		controlls.Replay = Hidden("Replay");
+		controlls.player = new GameObject("AdvancedPlayerMobile");
+		player = controlls.player.AddComponent<Collider>();
+		controlls.rootui = new GameObject("rootui");
+		controlls.map = new GameObject("map");
+		controlls.mapbtn = new GameObject("mapbtn");
+		controlls.pleasew8 = new GameObject("pleasew8");
+		controlls.chicken = new GameObject[8];
+		controlls.story = new GameObject[8];
+		for (int i = 0; i < 8; i++)
+		{
+			controlls.chicken[i] = Hidden("target" + (i + 1));
+			controlls.chicken[i].AddComponent<collision>();
+			controlls.story[i] = Place("story" + (i + 1), 10, 0, 6);
+		}
 	}
 }

@@ -28,6 +28,15 @@ public class JobTests
 		Run(commands);
 	}
 
+	/// <summary>
+	/// A level as a player gets there, through the selection, with its first frame run.
+	/// </summary>
+	void Level(int level, int saved, params string[] commands)
+	{
+		Start(saved, "tap Play", "tap loadlevel" + (level > 1 ? (level - 1).ToString() : ""), "look");
+		Run(commands);
+	}
+
 	static void Run(params string[] commands)
 	{
 		foreach (string command in commands)
@@ -84,5 +93,113 @@ public class JobTests
 	{
 		Start(1, "tap Rateus", "tap MoreFun", "tap morefun");
 		Assert.Equal(3, Regex.Matches(output.ToString(), "OpenURL https://play.google.com/store/").Count);
+	}
+
+	[Fact]
+	public void PlayOpensTheSelection()
+	{
+		Start(1, "tap Play");
+		Assert.Equal(1, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void SelectionShowsTheLocksAboveSavedProgress()
+	{
+		Start(3, "tap Play", "look");
+		for (int i = 1; i <= 10; i++)
+		{
+			Assert.Equal(i > 3, Shown("lock" + i));
+		}
+		Assert.False(Shown("pleasewait"));
+		Assert.Contains("ad: ShowAdmobInterstitial", output.ToString());
+	}
+
+	[Fact]
+	public void AnUnlockedLevelOpensTheLevelSceneALockedOneDoesNot()
+	{
+		Start(3, "tap Play", "look", "tap loadlevel5");
+		Assert.Equal(1, Application.loadedLevel);
+		Run("tap loadlevel2");
+		Assert.Equal(3, GameManager.Instance.gamelevel);
+		Assert.Contains("ad: InitializeAdmobBanner", output.ToString());
+		Assert.Equal(2, Application.loadedLevel);
+		Assert.False(Shown("sound"));
+	}
+
+	[Fact]
+	public void BackAndEscapeReturnToTheMenu()
+	{
+		Start(1, "tap Play", "look", "tap back");
+		Assert.Equal(0, Application.loadedLevel);
+		Run("tap Play", "key escape");
+		Assert.Equal(0, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void ALevelStartsWithTheMapThenShowsItsStoryHint()
+	{
+		Level(2, 2);
+		Assert.True(Shown("map") && Shown("pleasew8"));
+		Assert.Equal(new Vector3(414.63f, 106.01f, -64.58f), At("AdvancedPlayerMobile"));
+		Assert.Equal(-200.01f, GameObject.Find("AdvancedPlayerMobile").transform.eulerAngles.y);
+		for (int i = 1; i <= 8; i++)
+		{
+			Assert.Equal(i == 2, Shown("target" + i));
+		}
+		Run("wait 7");
+		Assert.False(Shown("map") || Shown("pleasew8"));
+		Assert.Equal(0f, At("story2").x);
+		Run("wait 4");
+		Assert.Equal(10f, At("story2").x);
+	}
+
+	[Fact]
+	public void ReachingTheTargetWinsWithoutLoweringSavedProgress()
+	{
+		Level(2, 2, "reach", "wait 1");
+		Assert.True(Shown("nextleveltext") && Shown("nextLevel"));
+		Assert.Equal(0f, At("dilogbox").x);
+		Assert.Equal(3, PlayerPrefs.GetInt("gamelevel"));
+		Level(8, 8, "reach");
+		Assert.False(Shown("nextLevel"));
+		Level(3, 5, "reach");
+		Assert.Equal(5, PlayerPrefs.GetInt("gamelevel"));
+	}
+
+	[Fact]
+	public void NextLevelOpensTheFollowingLevel()
+	{
+		Level(2, 2, "reach", "tap nextlevel", "look");
+		Assert.True(Shown("target3"));
+		Assert.Equal(new Vector3(358.61f, 106.01f, -112.4f), At("AdvancedPlayerMobile"));
+	}
+
+	[Fact]
+	public void PauseFreezesTheLevelAndResumeUndoesIt()
+	{
+		Level(1, 1, "tap gamepause", "wait 1");
+		Assert.True(Shown("pauseleveltext") && Shown("Rsume"));
+		Assert.False(Shown("rootui") || Shown("map") || Shown("mapbtn") || Shown("target1"));
+		Assert.True(Time.timeScale == 0 && AudioListener.pause);
+		Run("tap gamersume");
+		Assert.True(Shown("rootui") && Shown("map") && Shown("mapbtn") && Shown("target1"));
+		Assert.True(Time.timeScale == 1 && !AudioListener.pause);
+	}
+
+	[Fact]
+	public void MenuLeavesTheLevelWithTimeRunning()
+	{
+		Level(1, 1, "tap gamepause", "wait 1", "tap Menu");
+		Assert.Equal(0, Application.loadedLevel);
+		Assert.Equal(1f, Time.timeScale);
+	}
+
+	[Fact]
+	public void TheMapButtonTogglesTheMap()
+	{
+		Level(1, 1, "wait 7", "tap mapshow");
+		Assert.True(Shown("map"));
+		Run("tap mapshow");
+		Assert.False(Shown("map"));
 	}
 }
