@@ -142,6 +142,7 @@ public static class Program
 		controlls.player = new GameObject("AdvancedPlayerMobile");
 		player = controlls.player.AddComponent<Collider>();
 		controlls.rootui = new GameObject("rootui");
+		controlls.rootui.AddComponent<LevelTimer>();
 		controlls.map = new GameObject("map");
 		controlls.mapbtn = new GameObject("mapbtn");
 		controlls.pleasew8 = new GameObject("pleasew8");

@@ -202,4 +202,26 @@ public class JobTests
 		Run("tap mapshow");
 		Assert.False(Shown("map"));
 	}
+
+	[Fact]
+	public void TimeRunningOutEndsTheLevelAndReplayRestartsIt()
+	{
+		Level(2, 2, "wait 125");
+		Assert.True(Shown("Gameovertext") && Shown("Replay"));
+		Assert.False(Shown("nextLevel") || Shown("Rsume") || Shown("nextleveltext") || Shown("pauseleveltext"));
+		Assert.Equal(0f, At("dilogbox").x);
+		Assert.Equal(0f, Time.timeScale);
+		Run("tap gamerestart", "wait 100");
+		Assert.True(Shown("target2") && !Shown("Gameovertext"));
+		Assert.Equal(1f, Time.timeScale);
+	}
+
+	[Fact]
+	public void TimeDoesNotRunOutWhilePausedOrAfterAWin()
+	{
+		Level(1, 1, "wait 100", "tap gamepause", "wait 30", "tap gamersume", "wait 1");
+		Assert.False(Shown("Gameovertext"));
+		Level(1, 1, "reach", "wait 125");
+		Assert.False(Shown("Gameovertext"));
+	}
 }
