@@ -11,7 +11,7 @@ public class PlayerPrefsX
 	public static bool GetBool(string name)
 	{
 		// Any value other than 1, including a missing key read as 0, is false.
-		return PlayerPrefs.GetInt(name)  == 1 ? true : false;
+		return PlayerPrefs.GetInt(name)  == 1;
 	}
 	
 	/// <summary>
