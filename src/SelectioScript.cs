@@ -3,7 +3,7 @@ using UnityEngine;
 public class SelectioScript : MonoBehaviour {
 
 	int i;
-	string track = "lock";
+	string lockPrefix = "lock";
 	bool AllowtoenterScene;
 	public 	GameObject pleasewait;
 	// Use this for initialization
@@ -13,20 +13,18 @@ public class SelectioScript : MonoBehaviour {
 		{
 			Application.LoadLevel(Application.loadedLevel-1);
 		}
-		Debug.Log(""+PlayerPrefs.GetInt("gamelevel",1));
+		Debug.Log(PlayerPrefs.GetInt("gamelevel",1));
 		// Hides lock1..lockN for levels up to the saved level; objects lock1..lock10 must all be
 		// active, or Find returns null.
 		for(i=1;i<11;i++)
 		{
 			if(i<=PlayerPrefs.GetInt("gamelevel",1))
 			{	
-				string s=track+i;
-				GameObject.Find(s).SetActive(false);
+				GameObject.Find(lockPrefix+i).SetActive(false);
 			}
 			else
 			{
-				string s=track+i;
-				GameObject.Find(s).SetActive(true);
+				GameObject.Find(lockPrefix+i).SetActive(true);
 			}
 				
 		}	
