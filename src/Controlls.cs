@@ -100,8 +100,7 @@ public class Controlls : MonoBehaviour
 		// writes 4 only in memory, not to PlayerPrefs.
 		if (GameManager.Instance.gamelevel <= PlayerPrefs.GetInt ("gamelevel", 1)) {
 			GameManager.Instance.gamelevel++;
-			int x = GameManager.Instance.gamelevel;
-			PlayerPrefs.SetInt ("gamelevel", System.Math.Max (x, PlayerPrefs.GetInt ("gamelevel", 1)));
+			PlayerPrefs.SetInt ("gamelevel", System.Math.Max (GameManager.Instance.gamelevel, PlayerPrefs.GetInt ("gamelevel", 1)));
 		}
 
 		AdsHandler.Instance.ShowChartboost ();
