@@ -10,7 +10,7 @@ using Xunit;
 /// <summary>
 /// Each test starts the game afresh, as a new process would, and drives the start's own commands.
 /// </summary>
-public class JobTests
+public class GameTests
 {
 	readonly StringWriter output = new StringWriter();
 
